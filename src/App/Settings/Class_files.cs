@@ -57,7 +57,7 @@ namespace App.Settings
         internal Point2d GetAnchorPoint()
         {
             // The mode chooses whether text is placed by its extents or by its insertion point.
-            if (OptionSet.AnchorMode == OptionSet.OptionMode.Center)
+            if (OptionSet.iXiSecBuyao == OptionSet.OptionMode.Center)
                 return ExtentsAnchor();
             else
                 return InsertionPoint();
@@ -70,7 +70,7 @@ namespace App.Settings
 
         private Point2d ExtentsAnchor()
         {
-            return new Point2d(m_extents.MinPoint.X + (m_extents.MaxPoint.X - m_extents.MinPoint.X), m_extents.MinPoint.Y + (m_extents.MaxPoint.Y - m_extents.MinPoint.Y));
+            return new Point2d(m_extents.MinPoint.X + (m_extents.MaxPoint.X - m_extents.MinPoint.X) / 2, m_extents.MinPoint.Y + (m_extents.MaxPoint.Y - m_extents.MinPoint.Y) / 2);
         }
 
         internal string Text()

@@ -347,4 +347,36 @@ namespace App.Settings
             return m_others[0].StartPoint().Y;
         }
     }
+
+    [LicenseProvider(typeof(CipherLicenseProvider))]
+    class ColumnBand
+    {
+        int m_last_other;
+        VerticalEdge[] m_others;
+        internal ColumnBand(VerticalEdge[] others, int start, int end)
+        {
+            LicenseManager.Validate(typeof(ColumnBand));
+            Initializer.Initialize();
+            // The band copies edges start..end inclusive from the sorted array.
+            m_last_other = end - start;
+            Array.Resize(ref m_others, m_last_other + 1);
+            Array.Copy(others, start, m_others, 0, m_last_other + 1);
+        }
+        internal bool HasEdgeBetween(double a, double b)
+        {
+            // An edge counts as covering [a, b] when its ends reach within one average text height
+            // of both limits.
+            for (int i = 0; i <= m_last_other; i++)
+                if (m_others[i].StartPoint().Y - a <= DrawingSettings.AverageTextHeight)
+                    if (m_others[i].EndPoint().Y - b >= -DrawingSettings.AverageTextHeight)
+                        return true;
+
+            return false;
+        }
+        internal double BaseX()
+        {
+            // The band's X is taken from its first edge, which is the leftmost one after sorting.
+            return m_others[0].StartPoint().X;
+        }
+    }
 }
