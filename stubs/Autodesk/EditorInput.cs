@@ -23,8 +23,8 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         /// <summary>
-        /// An empty line selects every entity of the drawing; a keyword raises KeywordInput and
-        /// asks again; the end of input cancels. The filter is not applied: the entity names in
+        /// An empty line selects every entity of the drawing; any other line raises KeywordInput
+        /// when it names a keyword, and asks again; the end of input cancels. The filter is not applied: the entity names in
         /// it are hidden strings.
         /// </summary>
         public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
@@ -37,10 +37,7 @@ namespace Autodesk.AutoCAD.EditorInput
                     return new PromptSelectionResult(PromptStatus.Cancel, null);
                 input = input.Trim();
                 if (input.Length == 0)
-                {
-                    IEnumerable<int> all = Enumerable.Range(0, m_database.Objects.Count);
-                    return new PromptSelectionResult(PromptStatus.OK, new SelectionSet(all.Select(i => new SelectedObject(new ObjectId(i))).ToList()));
-                }
+                    return new PromptSelectionResult(PromptStatus.OK, new SelectionSet(m_database.Objects.Select((o, i) => new SelectedObject(new ObjectId(i))).ToList()));
                 options.OnKeywordInput(input);
             }
         }
