@@ -16,23 +16,23 @@ namespace VeryTable.Tests
         }
 
         [Fact]
-        public void DialogAcceptsOnlyNumbersAboveZeroUpToTen()
+        public void DialogKeepsItsDefaultsAndTakesCellValuesAboveZeroUpToTen()
         {
             using (SettingsForm form = new SettingsForm())
             {
-                // The designer names two of the four number boxes after each other.
-                TextBox pageWide = (TextBox)form.Controls.Find("txtPageWide", true)[0];
-                foreach (string name in new[] { "txtVCellHeight", "txtHScaleValue", "txtForwardValue" })
-                    form.Controls.Find(name, true)[0].Text = "5";
+                // The designer's values: page width 200, scale 150, cell values 2.5 and 5.
+                Assert.True(form.ValidateChildren(ValidationConstraints.None));
 
+                // The designer names the forward value's box "txtHScaleValue".
+                TextBox forward = (TextBox)form.Controls.Find("txtHScaleValue", true)[0];
                 foreach (string legal in new[] { "10", "0.5" })
                 {
-                    pageWide.Text = legal;
+                    forward.Text = legal;
                     Assert.True(form.ValidateChildren(ValidationConstraints.None), legal);
                 }
                 foreach (string illegal in new[] { "0", "10.5", "x" })
                 {
-                    pageWide.Text = illegal;
+                    forward.Text = illegal;
                     Assert.False(form.ValidateChildren(ValidationConstraints.None), illegal);
                 }
             }

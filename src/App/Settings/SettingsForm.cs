@@ -19,8 +19,9 @@ namespace App.Settings
 			LicenseManager.Validate(typeof(SettingsForm));
 			Startup.Initializer.Initialize();
 			// Created before InitializeComponent because the Validating and TextChanged handlers
-			// wired there use it.
-			this.errorProvider = new ErrorProvider();
+			// wired there use it; the container disposes it with the form.
+			this.components = new Container();
+			this.errorProvider = new ErrorProvider(this.components);
 			this.InitializeComponent();
 		}
 
@@ -107,15 +108,15 @@ namespace App.Settings
 
 		/// <summary>
 		/// Returns true when the text is invalid, matching CancelEventArgs.Cancel. Only values in
-		/// (0, 10] pass: "2.5" passes, while "0", "10.5" and non-numbers fail.
+		/// (0, max] pass: with max 10, "2.5" passes, while "0", "10.5" and non-numbers fail.
 		/// </summary>
-		private bool IsLegalCell(System.Windows.Forms.TextBox txt)
+		private bool IsLegalCell(System.Windows.Forms.TextBox txt, double max)
 		{
 			bool result = true;
 			try
 			{
 				double num = Convert.ToDouble(txt.Text);
-				if (num > 0.0 && num <= 10.0)
+				if (num > 0.0 && num <= max)
 				{
 					result = false;
 				}
@@ -136,22 +137,22 @@ namespace App.Settings
 		/// </summary>
 		private void txtPageWide_Validating(object f, CancelEventArgs s)
 		{
-			s.Cancel = this.IsLegalCell(this.txtPageWide);
+			s.Cancel = this.IsLegalCell(this.txtPageWide, double.MaxValue);
 		}
 
 		private void txtForwardValue_Validating(object f, CancelEventArgs s)
 		{
-			s.Cancel = this.IsLegalCell(this.txtForwardValue);
+			s.Cancel = this.IsLegalCell(this.txtForwardValue, 10.0);
 		}
 
 		private void txtHScaleValue_Validating(object f, CancelEventArgs s)
 		{
-			s.Cancel = this.IsLegalCell(this.txtHScaleValue);
+			s.Cancel = this.IsLegalCell(this.txtHScaleValue, double.MaxValue);
 		}
 
 		private void txtVCellHeight_Validating(object f, CancelEventArgs s)
 		{
-			s.Cancel = this.IsLegalCell(this.txtVCellHeight);
+			s.Cancel = this.IsLegalCell(this.txtVCellHeight, 10.0);
 		}
 
 		/// <summary>
