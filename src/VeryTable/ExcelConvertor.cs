@@ -248,13 +248,14 @@ namespace VeryTable
                 ws = (Excel.Worksheet)wb.ActiveSheet;
             }
 
-            // Replace mode deletes the current sheet and adds a fresh one in its place. The stored
-            // wb reference is then used to pick the new active sheet.
+            // Replace mode adds a fresh sheet and then deletes the current one, since Excel refuses
+            // to delete a workbook's only sheet. The stored wb reference is then used to pick the
+            // new active sheet.
             if (DrawingSettings.SheetMode == DrawingSettings.ExcelSheetMode.ReplaceSheet && excelObj.ActiveSheet != null)
             {
-                ws.Delete();
-
                 excelObj.ActiveWorkbook.Worksheets.Add(Type.Missing, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+
+                ws.Delete();
                 ws = (Excel.Worksheet)wb.ActiveSheet;
             }
             else if (DrawingSettings.SheetMode == DrawingSettings.ExcelSheetMode.AddSheet || excelObj.ActiveSheet == null)
@@ -307,7 +308,9 @@ namespace VeryTable
                     {
                         if (stobj != null)
                         {
-                            obj = tr.GetObject(stobj.ObjectId, OpenMode.ForRead);
+                            // A copy outside the drawing, so Convert can still read it after the
+                            // transaction has closed the opened object.
+                            obj = (DBObject)tr.GetObject(stobj.ObjectId, OpenMode.ForRead)?.Clone();
 
                             if (obj != null)
                             {
@@ -342,7 +345,9 @@ namespace VeryTable
 
             if (e.Input == ResourceStrings.Get(3386))
             {
-                Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(new SettingsForm());
+                // A closed modal dialog is hidden, not disposed, so it is disposed here.
+                using (SettingsForm form = new SettingsForm())
+                    Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(form);
             }
             else if (e.Input == ResourceStrings.Get(3404))
             {

@@ -71,6 +71,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class DBObject
     {
+        /// <summary>
+        /// A copy that belongs to no drawing.
+        /// </summary>
+        public virtual object Clone() => MemberwiseClone();
     }
 
     public class Entity : DBObject
@@ -125,6 +129,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void AddVertex(Point2d point)
         {
             m_vertices.Add(point);
+        }
+
+        public override object Clone()
+        {
+            Polyline copy = new Polyline { Closed = Closed };
+            copy.m_vertices.AddRange(m_vertices);
+            return copy;
         }
 
         public Point3d GetPoint3dAt(int index) => new Point3d(m_vertices[index].X, m_vertices[index].Y, 0);
