@@ -1583,10 +1583,22 @@ namespace Microsoft.Office.Interop.Excel
 		#region IDisposable Members
 
 		/// <summary>
-		/// Only suppresses finalization. Sinks are disconnected through the remove accessors alone.
+		/// Unadvises every sink still held and releases the connection point, as the last remove
+		/// does, then suppresses finalization.
 		/// </summary>
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (AppEvents_SinkHelper aEventSinkHelper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 

@@ -126,6 +126,21 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 
 	public void Dispose()
 	{
+		// Unadvises every sink still held and releases the connection point, as the last removal
+		// does.
+		lock (this)
+		{
+			if (m_ConnectionPoint != null)
+			{
+				foreach (RefreshEvents_SinkHelper sinkHelper in m_aEventSinkHelpers!)
+				{
+					m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+				}
+				Marshal.ReleaseComObject(m_ConnectionPoint);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
+			}
+		}
 		GC.SuppressFinalize(this);
 	}
 }
