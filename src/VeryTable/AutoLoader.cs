@@ -35,7 +35,9 @@ namespace VeryTable
             // The assembly's current location is recorded; moving the DLL later breaks the entry.
             kRxApp.SetValue(ResourceStrings.Get(4062), loadPath, RegistryValueKind.String);
             kRxApp.SetValue(ResourceStrings.Get(4078), 1, RegistryValueKind.DWord);
+            kRxApp.Close();
             rkAcadApps.Close();
+            dbProdRoot.Close();
 
             Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(ResourceStrings.Get(4096));
         }
@@ -58,8 +60,11 @@ namespace VeryTable
                     {
                         rkAcadApps.DeleteSubKeyTree(ResourceStrings.Get(4206));
                         rkAcadApps.Close();
+                        dbProdRoot.Close();
                         return;
                     }
+                rkAcadApps.Close();
+                dbProdRoot.Close();
 
                 Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage(ResourceStrings.Get(4228));
             }
