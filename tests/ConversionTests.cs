@@ -15,7 +15,7 @@ namespace VeryTable.Tests
         public ConversionTests()
         {
             DrawingSettings.AverageTextHeight = 2.5;
-            OptionSet.iXiSecBuyao = OptionSet.OptionMode.Center;
+            OptionSet.AnchorMode = OptionSet.OptionMode.Center;
         }
 
         static Line Segment(double x1, double y1, double x2, double y2)
@@ -123,10 +123,10 @@ namespace VeryTable.Tests
             // Extents from (10, 20) to (18, 22).
             TextLabel label = new TextLabel(Text(10, 20, "abcd", 2));
 
-            OptionSet.iXiSecBuyao = OptionSet.OptionMode.Center;
+            OptionSet.AnchorMode = OptionSet.OptionMode.Center;
             Assert.Equal((14.0, 21.0), (label.GetAnchorPoint().X, label.GetAnchorPoint().Y));
 
-            OptionSet.iXiSecBuyao = OptionSet.OptionMode.InsertionPoint;
+            OptionSet.AnchorMode = OptionSet.OptionMode.InsertionPoint;
             Assert.Equal((10.0, 20.0), (label.GetAnchorPoint().X, label.GetAnchorPoint().Y));
         }
 

@@ -57,7 +57,7 @@ namespace App.Settings
         internal Point2d GetAnchorPoint()
         {
             // The mode chooses whether text is placed by its extents or by its insertion point.
-            if (OptionSet.iXiSecBuyao == OptionSet.OptionMode.Center)
+            if (OptionSet.AnchorMode == OptionSet.OptionMode.Center)
                 return ExtentsAnchor();
             else
                 return InsertionPoint();

@@ -29,7 +29,7 @@ namespace App.Settings
 			Bottom
 		}
 
-		internal static OptionMode iXiSecBuyao;
+		internal static OptionMode AnchorMode;
 
 		internal static double PageWide;
 

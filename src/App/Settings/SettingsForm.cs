@@ -31,7 +31,7 @@ namespace App.Settings
 		/// </summary>
 		private void SettingsForm_Load(object f, EventArgs s)
 		{
-			this.cboiXiSecBuyao.SelectedIndex = Convert.ToInt32(SettingsStore.GetValue(ResourceStrings.GetString(0)));
+			this.cboAnchorMode.SelectedIndex = Convert.ToInt32(SettingsStore.GetValue(ResourceStrings.GetString(0)));
 			this.txtPageWide.Text = SettingsStore.GetValue(ResourceStrings.GetString(34));
 			this.txtBufferValue.Text = SettingsStore.GetValue(ResourceStrings.GetString(56));
 			this.txtSecBuyao.Text = SettingsStore.GetValue(ResourceStrings.GetString(88));
@@ -48,7 +48,7 @@ namespace App.Settings
 		/// </summary>
 		private void default_Click(object f, EventArgs s)
 		{
-			this.cboiXiSecBuyao.SelectedIndex = 0;
+			this.cboAnchorMode.SelectedIndex = 0;
 			this.txtPageWide.Text = ResourceStrings.GetString(320);
 			// The buffer value defaults to empty, so it is stored as text, never converted to a
 			// number.
@@ -65,7 +65,7 @@ namespace App.Settings
 		{
 			// The combo index is cast straight to the enum, so item order in each combo must match
 			// the enum order.
-			OptionSet.iXiSecBuyao = (OptionSet.OptionMode)this.cboiXiSecBuyao.SelectedIndex;
+			OptionSet.AnchorMode = (OptionSet.OptionMode)this.cboAnchorMode.SelectedIndex;
 			OptionSet.PageWide = Convert.ToDouble(this.txtPageWide.Text);
 			OptionSet.BufferValue = this.txtBufferValue.Text;
 			// The text is transformed once when copied into OptionSet and again when written to
@@ -77,7 +77,7 @@ namespace App.Settings
 			OptionSet.VCellHeight = Convert.ToDouble(this.txtVCellHeight.Text);
 			OptionSet.nDirAngle = this.cboAngleSec.SelectedIndex;
 			// Each SetValue saves the whole XML file, so this sequence writes the file nine times.
-			SettingsStore.SetValue(ResourceStrings.GetString(374), ((int)OptionSet.iXiSecBuyao).ToString());
+			SettingsStore.SetValue(ResourceStrings.GetString(374), ((int)OptionSet.AnchorMode).ToString());
 			SettingsStore.SetValue(ResourceStrings.GetString(408), OptionSet.PageWide.ToString());
 			SettingsStore.SetValue(ResourceStrings.GetString(430), OptionSet.BufferValue);
 			SettingsStore.SetValue(ResourceStrings.GetString(462), OptionSet.SecBuyao.Replace(ResourceStrings.GetString(502), ResourceStrings.GetString(508)));
@@ -214,7 +214,7 @@ namespace App.Settings
 			this.lblBufferValue = new System.Windows.Forms.Label();
 			this.txtSecBuyao = new System.Windows.Forms.TextBox();
 			this.lblPageWide = new System.Windows.Forms.Label();
-			this.cboiXiSecBuyao = new System.Windows.Forms.ComboBox();
+			this.cboAnchorMode = new System.Windows.Forms.ComboBox();
 			this.txtPageWide = new System.Windows.Forms.TextBox();
 			this.txtBufferValue = new System.Windows.Forms.TextBox();
 			this.groupBox_TermsSetting = new System.Windows.Forms.GroupBox();
@@ -269,7 +269,7 @@ namespace App.Settings
 			this.groupBox_CgridValue.Controls.Add(this.lblBufferValue);
 			this.groupBox_CgridValue.Controls.Add(this.txtSecBuyao);
 			this.groupBox_CgridValue.Controls.Add(this.lblPageWide);
-			this.groupBox_CgridValue.Controls.Add(this.cboiXiSecBuyao);
+			this.groupBox_CgridValue.Controls.Add(this.cboAnchorMode);
 			this.groupBox_CgridValue.Controls.Add(this.txtPageWide);
 			this.groupBox_CgridValue.Controls.Add(this.txtBufferValue);
 			this.groupBox_CgridValue.Dock = System.Windows.Forms.DockStyle.Top;
@@ -335,17 +335,17 @@ namespace App.Settings
 			this.lblPageWide.Size = new System.Drawing.Size(107, 12);
 			this.lblPageWide.TabIndex = 2;
 			this.lblPageWide.Text = "第𦚰格尉法度 (EX):";
-			this.cboiXiSecBuyao.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboiXiSecBuyao.FormattingEnabled = true;
-			this.cboiXiSecBuyao.Items.AddRange(new object[]
+			this.cboAnchorMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboAnchorMode.FormattingEnabled = true;
+			this.cboAnchorMode.Items.AddRange(new object[]
 			{
 				"あります",
 				"ありません"
 			});
-			this.cboiXiSecBuyao.Location = new System.Drawing.Point(218, 25);
-			this.cboiXiSecBuyao.Name = "cboiXiSecBuyao";
-			this.cboiXiSecBuyao.Size = new System.Drawing.Size(121, 20);
-			this.cboiXiSecBuyao.TabIndex = 1;
+			this.cboAnchorMode.Location = new System.Drawing.Point(218, 25);
+			this.cboAnchorMode.Name = "cboAnchorMode";
+			this.cboAnchorMode.Size = new System.Drawing.Size(121, 20);
+			this.cboAnchorMode.TabIndex = 1;
 			this.txtPageWide.Location = new System.Drawing.Point(218, 56);
 			this.txtPageWide.Name = "txtPageWide";
 			this.txtPageWide.Size = new System.Drawing.Size(100, 21);
@@ -565,7 +565,7 @@ namespace App.Settings
 
 		private System.Windows.Forms.Label lblSecBuyao;
 
-		private System.Windows.Forms.ComboBox cboiXiSecBuyao;
+		private System.Windows.Forms.ComboBox cboAnchorMode;
 
 		private System.Windows.Forms.Label lblForwardValue;
 

@@ -45,7 +45,7 @@ namespace App.Settings
 		/// </summary>
 		internal static void LoadOptions()
 		{
-			OptionSet.iXiSecBuyao = (OptionSet.OptionMode)Convert.ToInt32(SettingsStore.GetValue(ResourceStrings.GetString(2624)));
+			OptionSet.AnchorMode = (OptionSet.OptionMode)Convert.ToInt32(SettingsStore.GetValue(ResourceStrings.GetString(2624)));
 			OptionSet.PageWide = Convert.ToDouble(SettingsStore.GetValue(ResourceStrings.GetString(2658)));
 			OptionSet.BufferValue = SettingsStore.GetValue(ResourceStrings.GetString(2680));
 			OptionSet.SecBuyao = SettingsStore.GetValue(ResourceStrings.GetString(2712)).Replace(ResourceStrings.GetString(2752), ResourceStrings.GetString(2760));
