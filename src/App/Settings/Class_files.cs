@@ -83,37 +83,37 @@ namespace App.Settings
             return m_height;
         }
 
-        private string CleanText(string z32)
+        private string CleanText(string text)
         {
             // The first four replacements run only when this check returns false. The last three
             // always run.
             if (!ResourceStrings.Check(24))
             {
-                z32 = z32.Replace(ResourceStrings.Get(3638), ResourceStrings.Get(3648));
-                z32 = z32.Replace(ResourceStrings.Get(3654), ResourceStrings.Get(3664));
-                z32 = z32.Replace(ResourceStrings.Get(3670), ResourceStrings.Get(3680));
-                z32 = z32.Replace(ResourceStrings.Get(3686), ResourceStrings.Get(3696));
+                text = text.Replace(ResourceStrings.Get(3638), ResourceStrings.Get(3648));
+                text = text.Replace(ResourceStrings.Get(3654), ResourceStrings.Get(3664));
+                text = text.Replace(ResourceStrings.Get(3670), ResourceStrings.Get(3680));
+                text = text.Replace(ResourceStrings.Get(3686), ResourceStrings.Get(3696));
             }
-            z32 = z32.Replace(ResourceStrings.Get(3702), ResourceStrings.Get(3712));
-            z32 = z32.Replace(ResourceStrings.Get(3718), ResourceStrings.Get(3728));
-            z32 = z32.Replace(ResourceStrings.Get(3734), ResourceStrings.Get(3744));
+            text = text.Replace(ResourceStrings.Get(3702), ResourceStrings.Get(3712));
+            text = text.Replace(ResourceStrings.Get(3718), ResourceStrings.Get(3728));
+            text = text.Replace(ResourceStrings.Get(3734), ResourceStrings.Get(3744));
 
-            return z32;
+            return text;
         }
 
-        private string StripFormatting(string z33)
+        private string StripFormatting(string contents)
         {
             string[] split = null;
             if (!ResourceStrings.Check(28))
-                split = z33.Split(new string[] { ResourceStrings.Get(3750) }, StringSplitOptions.None);
+                split = contents.Split(new string[] { ResourceStrings.Get(3750) }, StringSplitOptions.None);
             for (int i = 0; i <= split.Length - 1; i++)
             {
                 split[i] = Regex.Replace(split[i], ResourceStrings.Get(3758), String.Empty, RegexOptions.IgnoreCase);
                 split[i] = Regex.Replace(split[i], ResourceStrings.Get(3840), ResourceStrings.Get(3890), RegexOptions.IgnoreCase);
                 split[i] = Regex.Replace(split[i], ResourceStrings.Get(3908), ResourceStrings.Get(3928));
             }
-            z33 = String.Join(ResourceStrings.Get(3936), split);
-            return z33;
+            contents = String.Join(ResourceStrings.Get(3936), split);
+            return contents;
         }
     }
 

@@ -29,7 +29,7 @@ namespace App.Settings
 		/// Combo indexes come from stored integers; a stored value outside the item range makes
 		/// SelectedIndex throw.
 		/// </summary>
-		private void SettingsForm_Load(object f, EventArgs s)
+		private void SettingsForm_Load(object sender, EventArgs e)
 		{
 			this.cboAnchorMode.SelectedIndex = Convert.ToInt32(SettingsStore.GetValue(ResourceStrings.GetString(0)));
 			this.txtPageWide.Text = SettingsStore.GetValue(ResourceStrings.GetString(34));
@@ -46,7 +46,7 @@ namespace App.Settings
 		/// Resets fields to built-in defaults in the form only; nothing is stored until OK_Click
 		/// runs.
 		/// </summary>
-		private void default_Click(object f, EventArgs s)
+		private void default_Click(object sender, EventArgs e)
 		{
 			this.cboAnchorMode.SelectedIndex = 0;
 			this.txtPageWide.Text = ResourceStrings.GetString(320);
@@ -61,7 +61,7 @@ namespace App.Settings
 			this.cboAngleSec.SelectedIndex = 0;
 		}
 
-		private void OK_Click(object f, EventArgs s)
+		private void OK_Click(object sender, EventArgs e)
 		{
 			// The combo index is cast straight to the enum, so item order in each combo must match
 			// the enum order.
@@ -89,12 +89,12 @@ namespace App.Settings
 			this.Close();
 		}
 
-		private void cancel_Click(object f, EventArgs s)
+		private void cancel_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
 
-		private void btnHelp_Click(object f, EventArgs s)
+		private void btnHelp_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -135,69 +135,69 @@ namespace App.Settings
 		/// Cancelling keeps focus in the box until the value is in range; buttons with
 		/// CausesValidation false can still be clicked.
 		/// </summary>
-		private void txtPageWide_Validating(object f, CancelEventArgs s)
+		private void txtPageWide_Validating(object sender, CancelEventArgs e)
 		{
-			s.Cancel = this.IsLegalCell(this.txtPageWide, double.MaxValue);
+			e.Cancel = this.IsLegalCell(this.txtPageWide, double.MaxValue);
 		}
 
-		private void txtForwardValue_Validating(object f, CancelEventArgs s)
+		private void txtForwardValue_Validating(object sender, CancelEventArgs e)
 		{
-			s.Cancel = this.IsLegalCell(this.txtForwardValue, 10.0);
+			e.Cancel = this.IsLegalCell(this.txtForwardValue, 10.0);
 		}
 
-		private void txtHScaleValue_Validating(object f, CancelEventArgs s)
+		private void txtHScaleValue_Validating(object sender, CancelEventArgs e)
 		{
-			s.Cancel = this.IsLegalCell(this.txtHScaleValue, double.MaxValue);
+			e.Cancel = this.IsLegalCell(this.txtHScaleValue, double.MaxValue);
 		}
 
-		private void txtVCellHeight_Validating(object f, CancelEventArgs s)
+		private void txtVCellHeight_Validating(object sender, CancelEventArgs e)
 		{
-			s.Cancel = this.IsLegalCell(this.txtVCellHeight, 10.0);
+			e.Cancel = this.IsLegalCell(this.txtVCellHeight, 10.0);
 		}
 
 		/// <summary>
 		/// Clears the error mark as soon as the user edits the field.
 		/// </summary>
-		private void txtPageWide_TextChanged(object f, EventArgs s)
+		private void txtPageWide_TextChanged(object sender, EventArgs e)
 		{
 			this.errorProvider.SetError(this.txtPageWide, "");
 		}
 
-		private void txtHScaleValue_TextChanged(object f, EventArgs s)
+		private void txtHScaleValue_TextChanged(object sender, EventArgs e)
 		{
 			this.errorProvider.SetError(this.txtHScaleValue, "");
 		}
 
-		private void txtForwardValue_TextChanged(object f, EventArgs s)
+		private void txtForwardValue_TextChanged(object sender, EventArgs e)
 		{
 			this.errorProvider.SetError(this.txtForwardValue, "");
 		}
 
-		private void txtVCellHeight_TextChanged(object f, EventArgs s)
+		private void txtVCellHeight_TextChanged(object sender, EventArgs e)
 		{
 			this.errorProvider.SetError(this.txtVCellHeight, "");
 		}
 
-		private void linkLabel_LinkClicked(object f, LinkLabelLinkClickedEventArgs s)
+		private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			System.Diagnostics.Process.Start(WebLinks.GetBlogUrl());
 		}
 
-		private void linkLabel2_LinkClicked(object f, LinkLabelLinkClickedEventArgs s)
+		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			System.Diagnostics.Process.Start(ResourceStrings.GetString(780));
 		}
 
-		protected override void Dispose(bool f)
+		protected override void Dispose(bool disposing)
 		{
-			if (f)
+			if (disposing)
 			{
 				if (null != this.components)
 				{
 					this.components.Dispose();
 				}
 			}
-			base.Dispose(f);
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent()

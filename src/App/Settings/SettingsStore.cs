@@ -26,16 +26,16 @@ namespace App.Settings
 		/// SelectSingleNode returns null when the key has no node, so an unknown key throws
 		/// NullReferenceException; nodes are never created here.
 		/// </summary>
-		internal static void SetValue(string f, string s)
+		internal static void SetValue(string key, string value)
 		{
-			XmlNode xmlNode = SettingsStore.document.DocumentElement.SelectSingleNode(f);
-			xmlNode.InnerText = s;
+			XmlNode xmlNode = SettingsStore.document.DocumentElement.SelectSingleNode(key);
+			xmlNode.InnerText = value;
 			SettingsStore.document.Save(SettingsStore.filePath);
 		}
 
-		internal static string GetValue(string f)
+		internal static string GetValue(string key)
 		{
-			XmlNode xmlNode = SettingsStore.document.DocumentElement.SelectSingleNode(f);
+			XmlNode xmlNode = SettingsStore.document.DocumentElement.SelectSingleNode(key);
 			return xmlNode.InnerText;
 		}
 

@@ -23,7 +23,7 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 		m_aEventSinkHelpers = new System.Collections.ArrayList();
 	}
 
-	public void add_BeforeRefresh(RefreshEvents_BeforeRefreshEventHandler? f)
+	public void add_BeforeRefresh(RefreshEvents_BeforeRefreshEventHandler? handler)
 	{
 		lock (this)
 		{
@@ -37,12 +37,12 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 			// The cookie from Advise is kept so Unadvise can detach exactly this sink.
 			m_ConnectionPoint!.Advise(sinkHelper, out int cookie);
 			sinkHelper.m_dwCookie = cookie;
-			sinkHelper.m_BeforeRefreshDelegate = f;
+			sinkHelper.m_BeforeRefreshDelegate = handler;
 			m_aEventSinkHelpers!.Add(sinkHelper);
 		}
 	}
 
-	public void remove_BeforeRefresh(RefreshEvents_BeforeRefreshEventHandler? f)
+	public void remove_BeforeRefresh(RefreshEvents_BeforeRefreshEventHandler? handler)
 	{
 		lock (this)
 		{
@@ -56,7 +56,7 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 			{
 				RefreshEvents_SinkHelper sinkHelper = (RefreshEvents_SinkHelper)m_aEventSinkHelpers[index];
 				// Sinks created for the other event have a null delegate here and are skipped.
-				if (sinkHelper.m_BeforeRefreshDelegate != null && sinkHelper.m_BeforeRefreshDelegate.Equals(f))
+				if (sinkHelper.m_BeforeRefreshDelegate != null && sinkHelper.m_BeforeRefreshDelegate.Equals(handler))
 				{
 					m_aEventSinkHelpers.RemoveAt(index);
 					m_ConnectionPoint!.Unadvise(sinkHelper.m_dwCookie);
@@ -75,7 +75,7 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 		}
 	}
 
-	public void add_AfterRefresh(RefreshEvents_AfterRefreshEventHandler? f)
+	public void add_AfterRefresh(RefreshEvents_AfterRefreshEventHandler? handler)
 	{
 		lock (this)
 		{
@@ -86,12 +86,12 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 			RefreshEvents_SinkHelper sinkHelper = new RefreshEvents_SinkHelper();
 			m_ConnectionPoint!.Advise(sinkHelper, out int cookie);
 			sinkHelper.m_dwCookie = cookie;
-			sinkHelper.m_AfterRefreshDelegate = f;
+			sinkHelper.m_AfterRefreshDelegate = handler;
 			m_aEventSinkHelpers!.Add(sinkHelper);
 		}
 	}
 
-	public void remove_AfterRefresh(RefreshEvents_AfterRefreshEventHandler? f)
+	public void remove_AfterRefresh(RefreshEvents_AfterRefreshEventHandler? handler)
 	{
 		lock (this)
 		{
@@ -103,7 +103,7 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 			for (int index = 0; index < count; index++)
 			{
 				RefreshEvents_SinkHelper sinkHelper = (RefreshEvents_SinkHelper)m_aEventSinkHelpers[index];
-				if (sinkHelper.m_AfterRefreshDelegate != null && sinkHelper.m_AfterRefreshDelegate.Equals(f))
+				if (sinkHelper.m_AfterRefreshDelegate != null && sinkHelper.m_AfterRefreshDelegate.Equals(handler))
 				{
 					m_aEventSinkHelpers.RemoveAt(index);
 					m_ConnectionPoint!.Unadvise(sinkHelper.m_dwCookie);
@@ -119,9 +119,9 @@ internal sealed class RefreshEvents_EventProvider : RefreshEvents_Event, IDispos
 		}
 	}
 
-	public RefreshEvents_EventProvider(object? f)
+	public RefreshEvents_EventProvider(object? pSource)
 	{
-		m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer?)f;
+		m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer?)pSource;
 	}
 
 	public void Dispose()
