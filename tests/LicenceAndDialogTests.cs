@@ -23,8 +23,7 @@ namespace VeryTable.Tests
                 // The designer's values: page width 200, scale 150, cell values 2.5 and 5.
                 Assert.True(form.ValidateChildren(ValidationConstraints.None));
 
-                // The designer names the forward value's box "txtHScaleValue".
-                TextBox forward = (TextBox)form.Controls.Find("txtHScaleValue", true)[0];
+                TextBox forward = (TextBox)form.Controls.Find("txtForwardValue", true)[0];
                 foreach (string legal in new[] { "10", "0.5" })
                 {
                     forward.Text = legal;

@@ -89,7 +89,7 @@ namespace App.Settings
 			this.Close();
 		}
 
-		private void cancel_Click(object sender, EventArgs e)
+		private void close_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
@@ -178,12 +178,12 @@ namespace App.Settings
 			this.errorProvider.SetError(this.txtVCellHeight, "");
 		}
 
-		private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			System.Diagnostics.Process.Start(WebLinks.GetBlogUrl());
 		}
 
-		private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			System.Diagnostics.Process.Start(ResourceStrings.GetString(780));
 		}
@@ -206,12 +206,12 @@ namespace App.Settings
 			this.tabPage_Setting = new System.Windows.Forms.TabPage();
 			this.groupBox_CgridValue = new System.Windows.Forms.GroupBox();
 			this.txtHScaleValue = new System.Windows.Forms.TextBox();
-			this.lblVCellHeight = new System.Windows.Forms.Label();
+			this.lblSecBuyao = new System.Windows.Forms.Label();
 			this.lblHScaleValue = new System.Windows.Forms.Label();
 			this.txtForwardValue = new System.Windows.Forms.TextBox();
-			this.lblForwardValue = new System.Windows.Forms.Label();
-			this.lblSecBuyao = new System.Windows.Forms.Label();
+			this.lblAnchorMode = new System.Windows.Forms.Label();
 			this.lblBufferValue = new System.Windows.Forms.Label();
+			this.lblForwardValue = new System.Windows.Forms.Label();
 			this.txtSecBuyao = new System.Windows.Forms.TextBox();
 			this.lblPageWide = new System.Windows.Forms.Label();
 			this.cboAnchorMode = new System.Windows.Forms.ComboBox();
@@ -219,11 +219,11 @@ namespace App.Settings
 			this.txtBufferValue = new System.Windows.Forms.TextBox();
 			this.groupBox_TermsSetting = new System.Windows.Forms.GroupBox();
 			this.cboAngleSec = new System.Windows.Forms.ComboBox();
-			this.label5 = new System.Windows.Forms.Label();
+			this.lblAngleSec = new System.Windows.Forms.Label();
 			this.cboVCellAlignment = new System.Windows.Forms.ComboBox();
 			this.lblVCellAlignment = new System.Windows.Forms.Label();
 			this.txtVCellHeight = new System.Windows.Forms.TextBox();
-			this.lblPageBuffer = new System.Windows.Forms.Label();
+			this.lblVCellHeight = new System.Windows.Forms.Label();
 			this.tabPage_Author = new System.Windows.Forms.TabPage();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
@@ -233,8 +233,8 @@ namespace App.Settings
 			this.Label3 = new System.Windows.Forms.Label();
 			this.Label4 = new System.Windows.Forms.Label();
 			this.default_btn = new System.Windows.Forms.Button();
+			this.help_btn = new System.Windows.Forms.Button();
 			this.OK_btn = new System.Windows.Forms.Button();
-			this.cancel_btn = new System.Windows.Forms.Button();
 			this.close_btn = new System.Windows.Forms.Button();
 			this.tabControl.SuspendLayout();
 			this.tabPage_Setting.SuspendLayout();
@@ -261,12 +261,12 @@ namespace App.Settings
 			this.tabPage_Setting.Text = "パラメータ設定";
 			this.tabPage_Setting.UseVisualStyleBackColor = true;
 			this.groupBox_CgridValue.Controls.Add(this.txtHScaleValue);
-			this.groupBox_CgridValue.Controls.Add(this.lblVCellHeight);
+			this.groupBox_CgridValue.Controls.Add(this.lblSecBuyao);
 			this.groupBox_CgridValue.Controls.Add(this.lblHScaleValue);
 			this.groupBox_CgridValue.Controls.Add(this.txtForwardValue);
-			this.groupBox_CgridValue.Controls.Add(this.lblForwardValue);
-			this.groupBox_CgridValue.Controls.Add(this.lblSecBuyao);
+			this.groupBox_CgridValue.Controls.Add(this.lblAnchorMode);
 			this.groupBox_CgridValue.Controls.Add(this.lblBufferValue);
+			this.groupBox_CgridValue.Controls.Add(this.lblForwardValue);
 			this.groupBox_CgridValue.Controls.Add(this.txtSecBuyao);
 			this.groupBox_CgridValue.Controls.Add(this.lblPageWide);
 			this.groupBox_CgridValue.Controls.Add(this.cboAnchorMode);
@@ -280,18 +280,18 @@ namespace App.Settings
 			this.groupBox_CgridValue.TabStop = false;
 			this.groupBox_CgridValue.Text = "ですぎ長さ";
 			this.txtHScaleValue.Location = new System.Drawing.Point(218, 189);
-			this.txtHScaleValue.Name = "txtVCellHeight";
+			this.txtHScaleValue.Name = "txtHScaleValue";
 			this.txtHScaleValue.Size = new System.Drawing.Size(100, 21);
 			this.txtHScaleValue.TabIndex = 3;
 			this.txtHScaleValue.Text = "150";
 			this.txtHScaleValue.TextChanged += new System.EventHandler(this.txtHScaleValue_TextChanged);
 			this.txtHScaleValue.Validating += new System.ComponentModel.CancelEventHandler(this.txtHScaleValue_Validating);
-			this.lblVCellHeight.AutoSize = true;
-			this.lblVCellHeight.Location = new System.Drawing.Point(69, 123);
-			this.lblVCellHeight.Name = "lblVCellHeight";
-			this.lblVCellHeight.Size = new System.Drawing.Size(143, 12);
-			this.lblVCellHeight.TabIndex = 6;
-			this.lblVCellHeight.Text = "死にぎ水つて垂直法度 (VX):";
+			this.lblSecBuyao.AutoSize = true;
+			this.lblSecBuyao.Location = new System.Drawing.Point(69, 123);
+			this.lblSecBuyao.Name = "lblSecBuyao";
+			this.lblSecBuyao.Size = new System.Drawing.Size(143, 12);
+			this.lblSecBuyao.TabIndex = 6;
+			this.lblSecBuyao.Text = "死にぎ水つて垂直法度 (VX):";
 			this.lblHScaleValue.AutoSize = true;
 			this.lblHScaleValue.Location = new System.Drawing.Point(105, 192);
 			this.lblHScaleValue.Name = "lblHScaleValue";
@@ -299,33 +299,33 @@ namespace App.Settings
 			this.lblHScaleValue.TabIndex = 1;
 			this.lblHScaleValue.Text = "死にぎ水水平閉連湯 (HX):";
 			this.txtForwardValue.Location = new System.Drawing.Point(218, 157);
-			this.txtForwardValue.Name = "txtHScaleValue";
+			this.txtForwardValue.Name = "txtForwardValue";
 			this.txtForwardValue.Size = new System.Drawing.Size(100, 21);
 			this.txtForwardValue.TabIndex = 2;
 			this.txtForwardValue.Text = "2.5";
 			this.txtForwardValue.TextChanged += new System.EventHandler(this.txtForwardValue_TextChanged);
 			this.txtForwardValue.Validating += new System.ComponentModel.CancelEventHandler(this.txtForwardValue_Validating);
-			this.lblForwardValue.AutoSize = true;
-			this.lblForwardValue.Location = new System.Drawing.Point(141, 28);
-			this.lblForwardValue.Name = "lblForwardValue";
-			this.lblForwardValue.RightToLeft = System.Windows.Forms.RightToLeft.No;
-			this.lblForwardValue.Size = new System.Drawing.Size(71, 12);
-			this.lblForwardValue.TabIndex = 0;
-			this.lblForwardValue.Text = "閉と注意:";
-			this.lblSecBuyao.AutoSize = true;
-			this.lblSecBuyao.Location = new System.Drawing.Point(69, 91);
-			this.lblSecBuyao.Name = "lblSecBuyao";
-			this.lblSecBuyao.Size = new System.Drawing.Size(143, 12);
-			this.lblSecBuyao.TabIndex = 4;
-			this.lblSecBuyao.Text = "死にぎ水つて細部台語探 (ZJ):";
+			this.lblAnchorMode.AutoSize = true;
+			this.lblAnchorMode.Location = new System.Drawing.Point(141, 28);
+			this.lblAnchorMode.Name = "lblAnchorMode";
+			this.lblAnchorMode.RightToLeft = System.Windows.Forms.RightToLeft.No;
+			this.lblAnchorMode.Size = new System.Drawing.Size(71, 12);
+			this.lblAnchorMode.TabIndex = 0;
+			this.lblAnchorMode.Text = "閉と注意:";
 			this.lblBufferValue.AutoSize = true;
-			this.lblBufferValue.Location = new System.Drawing.Point(105, 160);
+			this.lblBufferValue.Location = new System.Drawing.Point(69, 91);
 			this.lblBufferValue.Name = "lblBufferValue";
-			this.lblBufferValue.Size = new System.Drawing.Size(107, 12);
-			this.lblBufferValue.TabIndex = 0;
-			this.lblBufferValue.Text = "微花第𦚰格關連湯 (DX):";
+			this.lblBufferValue.Size = new System.Drawing.Size(143, 12);
+			this.lblBufferValue.TabIndex = 4;
+			this.lblBufferValue.Text = "死にぎ水つて細部台語探 (ZJ):";
+			this.lblForwardValue.AutoSize = true;
+			this.lblForwardValue.Location = new System.Drawing.Point(105, 160);
+			this.lblForwardValue.Name = "lblForwardValue";
+			this.lblForwardValue.Size = new System.Drawing.Size(107, 12);
+			this.lblForwardValue.TabIndex = 0;
+			this.lblForwardValue.Text = "微花第𦚰格關連湯 (DX):";
 			this.txtSecBuyao.Location = new System.Drawing.Point(218, 120);
-			this.txtSecBuyao.Name = "txtBufferValue";
+			this.txtSecBuyao.Name = "txtSecBuyao";
 			this.txtSecBuyao.Size = new System.Drawing.Size(100, 21);
 			this.txtSecBuyao.TabIndex = 7;
 			this.txtSecBuyao.Text = "1";
@@ -354,15 +354,15 @@ namespace App.Settings
 			this.txtPageWide.TextChanged += new System.EventHandler(this.txtPageWide_TextChanged);
 			this.txtPageWide.Validating += new System.ComponentModel.CancelEventHandler(this.txtPageWide_Validating);
 			this.txtBufferValue.Location = new System.Drawing.Point(218, 88);
-			this.txtBufferValue.Name = "txtSecBuyao";
+			this.txtBufferValue.Name = "txtBufferValue";
 			this.txtBufferValue.Size = new System.Drawing.Size(100, 21);
 			this.txtBufferValue.TabIndex = 5;
 			this.groupBox_TermsSetting.Controls.Add(this.cboAngleSec);
-			this.groupBox_TermsSetting.Controls.Add(this.label5);
+			this.groupBox_TermsSetting.Controls.Add(this.lblAngleSec);
 			this.groupBox_TermsSetting.Controls.Add(this.cboVCellAlignment);
 			this.groupBox_TermsSetting.Controls.Add(this.lblVCellAlignment);
 			this.groupBox_TermsSetting.Controls.Add(this.txtVCellHeight);
-			this.groupBox_TermsSetting.Controls.Add(this.lblPageBuffer);
+			this.groupBox_TermsSetting.Controls.Add(this.lblVCellHeight);
 			this.groupBox_TermsSetting.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.groupBox_TermsSetting.Location = new System.Drawing.Point(3, 241);
 			this.groupBox_TermsSetting.Name = "groupBox_TermsSetting";
@@ -381,12 +381,12 @@ namespace App.Settings
 			this.cboAngleSec.Name = "cboAngleSec";
 			this.cboAngleSec.Size = new System.Drawing.Size(121, 20);
 			this.cboAngleSec.TabIndex = 7;
-			this.label5.AutoSize = true;
-			this.label5.Location = new System.Drawing.Point(81, 91);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(131, 12);
-			this.label5.TabIndex = 5;
-			this.label5.Text = "トップ死にぎ水つて角度 (JD) :";
+			this.lblAngleSec.AutoSize = true;
+			this.lblAngleSec.Location = new System.Drawing.Point(81, 91);
+			this.lblAngleSec.Name = "lblAngleSec";
+			this.lblAngleSec.Size = new System.Drawing.Size(131, 12);
+			this.lblAngleSec.TabIndex = 5;
+			this.lblAngleSec.Text = "トップ死にぎ水つて角度 (JD) :";
 			this.cboVCellAlignment.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cboVCellAlignment.DropDownWidth = 160;
 			this.cboVCellAlignment.Items.AddRange(new object[]
@@ -406,18 +406,18 @@ namespace App.Settings
 			this.lblVCellAlignment.TabIndex = 4;
 			this.lblVCellAlignment.Text = "格上以子編置 :";
 			this.txtVCellHeight.Location = new System.Drawing.Point(218, 56);
-			this.txtVCellHeight.Name = "txtForwardValue";
+			this.txtVCellHeight.Name = "txtVCellHeight";
 			this.txtVCellHeight.Size = new System.Drawing.Size(100, 21);
 			this.txtVCellHeight.TabIndex = 1;
 			this.txtVCellHeight.Text = "5";
 			this.txtVCellHeight.TextChanged += new System.EventHandler(this.txtVCellHeight_TextChanged);
 			this.txtVCellHeight.Validating += new System.ComponentModel.CancelEventHandler(this.txtVCellHeight_Validating);
-			this.lblPageBuffer.AutoSize = true;
-			this.lblPageBuffer.Location = new System.Drawing.Point(105, 59);
-			this.lblPageBuffer.Name = "lblPageBuffer";
-			this.lblPageBuffer.Size = new System.Drawing.Size(107, 12);
-			this.lblPageBuffer.TabIndex = 0;
-			this.lblPageBuffer.Text = "微花第𦚰格關連湯 :";
+			this.lblVCellHeight.AutoSize = true;
+			this.lblVCellHeight.Location = new System.Drawing.Point(105, 59);
+			this.lblVCellHeight.Name = "lblVCellHeight";
+			this.lblVCellHeight.Size = new System.Drawing.Size(107, 12);
+			this.lblVCellHeight.TabIndex = 0;
+			this.lblVCellHeight.Text = "微花第𦚰格關連湯 :";
 			this.tabPage_Author.Controls.Add(this.pictureBox1);
 			this.tabPage_Author.Controls.Add(this.linkLabel1);
 			this.tabPage_Author.Controls.Add(this.linkLabel2);
@@ -441,42 +441,42 @@ namespace App.Settings
 			this.pictureBox1.TabStop = false;
 			this.linkLabel1.AutoSize = true;
 			this.linkLabel1.Location = new System.Drawing.Point(180, 220);
-			this.linkLabel1.Name = "linkLabel2";
+			this.linkLabel1.Name = "linkLabel1";
 			this.linkLabel1.Size = new System.Drawing.Size(77, 12);
 			this.linkLabel1.TabIndex = 5;
 			this.linkLabel1.TabStop = true;
 			this.linkLabel1.Text = "さんのブログ";
-			this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+			this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
 			this.linkLabel2.AutoSize = true;
 			this.linkLabel2.Location = new System.Drawing.Point(192, 198);
-			this.linkLabel2.Name = "linkLabel3";
+			this.linkLabel2.Name = "linkLabel2";
 			this.linkLabel2.Size = new System.Drawing.Size(53, 12);
 			this.linkLabel2.TabIndex = 4;
 			this.linkLabel2.TabStop = true;
 			this.linkLabel2.Text = "山田太郎";
-			this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel_LinkClicked);
+			this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
 			this.Label1.AutoSize = true;
 			this.Label1.Location = new System.Drawing.Point(179, 176);
-			this.Label1.Name = "Label5";
+			this.Label1.Name = "Label1";
 			this.Label1.Size = new System.Drawing.Size(77, 12);
 			this.Label1.TabIndex = 3;
 			this.Label1.Text = "QQ : 10000000";
 			this.Label2.AutoSize = true;
 			this.Label2.Location = new System.Drawing.Point(147, 154);
-			this.Label2.Name = "Label6";
+			this.Label2.Name = "Label2";
 			this.Label2.Size = new System.Drawing.Size(143, 12);
 			this.Label2.TabIndex = 2;
 			this.Label2.Text = "E_mail : author@mail.example";
 			this.Label3.AutoSize = true;
 			this.Label3.Location = new System.Drawing.Point(188, 132);
-			this.Label3.Name = "Label47";
+			this.Label3.Name = "Label3";
 			this.Label3.Size = new System.Drawing.Size(59, 12);
 			this.Label3.TabIndex = 1;
 			this.Label3.Text = "作者㊟山田太郎";
 			this.Label4.AutoSize = true;
 			this.Label4.Font = new System.Drawing.Font("新宋体", 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
 			this.Label4.Location = new System.Drawing.Point(117, 110);
-			this.Label4.Name = "Label48";
+			this.Label4.Name = "Label4";
 			this.Label4.Size = new System.Drawing.Size(203, 12);
 			this.Label4.TabIndex = 0;
 			this.Label4.Text = "Powered by サンプル開発チーム";
@@ -489,45 +489,45 @@ namespace App.Settings
 			this.default_btn.Text = "文初値";
 			this.default_btn.UseVisualStyleBackColor = true;
 			this.default_btn.Click += new System.EventHandler(this.default_Click);
+			this.help_btn.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.help_btn.CausesValidation = false;
+			this.help_btn.Location = new System.Drawing.Point(365, 488);
+			this.help_btn.Name = "help_btn";
+			this.help_btn.Size = new System.Drawing.Size(75, 23);
+			this.help_btn.TabIndex = 3;
+			this.help_btn.Text = "プレビュー";
+			this.help_btn.UseVisualStyleBackColor = true;
+			this.help_btn.Click += new System.EventHandler(this.btnHelp_Click);
 			this.OK_btn.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.OK_btn.CausesValidation = false;
-			this.OK_btn.Location = new System.Drawing.Point(365, 488);
+			this.OK_btn.Location = new System.Drawing.Point(203, 488);
 			this.OK_btn.Name = "OK_btn";
 			this.OK_btn.Size = new System.Drawing.Size(75, 23);
-			this.OK_btn.TabIndex = 3;
-			this.OK_btn.Text = "プレビュー";
+			this.OK_btn.TabIndex = 5;
+			this.OK_btn.Text = "適用";
 			this.OK_btn.UseVisualStyleBackColor = true;
-			this.OK_btn.Click += new System.EventHandler(this.btnHelp_Click);
-			this.cancel_btn.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-			this.cancel_btn.Location = new System.Drawing.Point(203, 488);
-			this.cancel_btn.Name = "cancel_btn";
-			this.cancel_btn.Size = new System.Drawing.Size(75, 23);
-			this.cancel_btn.TabIndex = 5;
-			this.cancel_btn.Text = "適用";
-			this.cancel_btn.UseVisualStyleBackColor = true;
-			this.cancel_btn.Click += new System.EventHandler(this.OK_Click);
+			this.OK_btn.Click += new System.EventHandler(this.OK_Click);
 			this.close_btn.DialogResult = DialogResult.Cancel;
 			this.close_btn.Location = new System.Drawing.Point(284, 488);
-			this.close_btn.Name = "default_btn";
+			this.close_btn.Name = "close_btn";
 			this.close_btn.Size = new System.Drawing.Size(75, 23);
 			this.close_btn.TabIndex = 6;
 			this.close_btn.Text = "終了";
 			this.close_btn.UseVisualStyleBackColor = true;
-			this.close_btn.Click += new System.EventHandler(this.cancel_Click);
-			base.AcceptButton = this.cancel_btn;
+			this.close_btn.Click += new System.EventHandler(this.close_Click);
+			base.AcceptButton = this.OK_btn;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.CancelButton = this.close_btn;
 			base.ClientSize = new System.Drawing.Size(444, 518);
 			base.Controls.Add(this.close_btn);
-			base.Controls.Add(this.cancel_btn);
 			base.Controls.Add(this.OK_btn);
+			base.Controls.Add(this.help_btn);
 			base.Controls.Add(this.default_btn);
 			base.Controls.Add(this.tabControl);
 			base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
-			base.Name = "j";
+			base.Name = "SettingsForm";
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "VeryTable INフレーム設定";
 			base.Load += new System.EventHandler(this.SettingsForm_Load);
@@ -559,15 +559,15 @@ namespace App.Settings
 
 		private System.Windows.Forms.TextBox txtPageWide;
 
-		private System.Windows.Forms.Label lblBufferValue;
+		private System.Windows.Forms.Label lblForwardValue;
 
 		private System.Windows.Forms.Label lblPageWide;
 
-		private System.Windows.Forms.Label lblSecBuyao;
+		private System.Windows.Forms.Label lblBufferValue;
 
 		private System.Windows.Forms.ComboBox cboAnchorMode;
 
-		private System.Windows.Forms.Label lblForwardValue;
+		private System.Windows.Forms.Label lblAnchorMode;
 
 		private System.Windows.Forms.TextBox txtBufferValue;
 
@@ -575,7 +575,7 @@ namespace App.Settings
 
 		private System.Windows.Forms.ComboBox cboAngleSec;
 
-		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label lblAngleSec;
 
 		private System.Windows.Forms.ComboBox cboVCellAlignment;
 
@@ -583,13 +583,13 @@ namespace App.Settings
 
 		private System.Windows.Forms.TextBox txtForwardValue;
 
-		private System.Windows.Forms.Label lblPageBuffer;
+		private System.Windows.Forms.Label lblVCellHeight;
 
 		private System.Windows.Forms.Button default_btn;
 
-		private System.Windows.Forms.Button OK_btn;
+		private System.Windows.Forms.Button help_btn;
 
-		private System.Windows.Forms.Button cancel_btn;
+		private System.Windows.Forms.Button OK_btn;
 
 		private System.Windows.Forms.Button close_btn;
 
@@ -611,7 +611,7 @@ namespace App.Settings
 
 		private System.Windows.Forms.TextBox txtHScaleValue;
 
-		private System.Windows.Forms.Label lblVCellHeight;
+		private System.Windows.Forms.Label lblSecBuyao;
 
 		private System.Windows.Forms.TextBox txtVCellHeight;
 	}
