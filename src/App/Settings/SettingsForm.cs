@@ -110,7 +110,7 @@ namespace App.Settings
 		/// Returns true when the text is invalid, matching CancelEventArgs.Cancel. Only values in
 		/// (0, max] pass: with max 10, "2.5" passes, while "0", "10.5" and non-numbers fail.
 		/// </summary>
-		private bool IsLegalCell(System.Windows.Forms.TextBox txt, double max)
+		private bool IsIllegalCell(System.Windows.Forms.TextBox txt, double max)
 		{
 			bool result = true;
 			try
@@ -137,22 +137,22 @@ namespace App.Settings
 		/// </summary>
 		private void txtPageWide_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = this.IsLegalCell(this.txtPageWide, double.MaxValue);
+			e.Cancel = this.IsIllegalCell(this.txtPageWide, double.MaxValue);
 		}
 
 		private void txtForwardValue_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = this.IsLegalCell(this.txtForwardValue, 10.0);
+			e.Cancel = this.IsIllegalCell(this.txtForwardValue, 10.0);
 		}
 
 		private void txtHScaleValue_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = this.IsLegalCell(this.txtHScaleValue, double.MaxValue);
+			e.Cancel = this.IsIllegalCell(this.txtHScaleValue, double.MaxValue);
 		}
 
 		private void txtVCellHeight_Validating(object sender, CancelEventArgs e)
 		{
-			e.Cancel = this.IsLegalCell(this.txtVCellHeight, 10.0);
+			e.Cancel = this.IsIllegalCell(this.txtVCellHeight, 10.0);
 		}
 
 		/// <summary>
