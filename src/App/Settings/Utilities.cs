@@ -41,7 +41,7 @@ namespace App.Settings
     [LicenseProvider(typeof(CipherLicenseProvider))]
     class TextEntryList
     {
-        TextLabel[] m_dbtext;
+        TextLabel[] m_labels;
         int m_total_text_objects;
 
         internal TextEntryList()
@@ -57,8 +57,8 @@ namespace App.Settings
         {
             m_total_text_objects++;
             // The array grows by one element on every Add.
-            Array.Resize(ref m_dbtext, m_total_text_objects + 1);
-            m_dbtext[m_total_text_objects] = label;
+            Array.Resize(ref m_labels, m_total_text_objects + 1);
+            m_labels[m_total_text_objects] = label;
         }
 
         internal int Count()
@@ -71,7 +71,7 @@ namespace App.Settings
             double total_char_heights = 0;
             for (int i = 0; i <= m_total_text_objects; i++)
             {
-                total_char_heights += m_dbtext[i].Height();
+                total_char_heights += m_labels[i].Height();
             }
             // The caller must ensure at least one entry exists; with none this divides by zero.
             return (total_char_heights / (m_total_text_objects + 1));
@@ -87,7 +87,7 @@ namespace App.Settings
                 {
                     // Only texts that parse as numbers are counted. Any other text is skipped by
                     // the empty catch.
-                    double length = Convert.ToDouble(m_dbtext[i].Text());
+                    double length = Convert.ToDouble(m_labels[i].Text());
                     total_length += length;
                     count++;
                 }
@@ -167,7 +167,7 @@ namespace App.Settings
 
             // The outer frame must be added before sorting so that it takes part in the row and
             // column grouping.
-            RemoveNonBoundaryLines();
+            AddOuterFrame();
             // HorizontalEdge sorts by descending Y, so row 0 is the top of the table.
             Array.Sort(m_horizontals);
             MakeHorizontalLevels_Rows();
@@ -230,11 +230,11 @@ namespace App.Settings
             // A new band starts when an edge lies further than the tolerance from the first edge
             // of the current band. For example, average height 2.5 and tolerance 0.5 split edges
             // more than 1.25 apart.
-            double max_size = m_verticals[0].Offset();
+            double band_start = m_verticals[0].Offset();
             int start_index = 0;
             for (int i = 0; i <= m_total_vertical; i++)
             {
-                if (m_verticals[i].Offset() - max_size > DrawingSettings.AverageTextHeight * DrawingSettings.ColumnTolerance)
+                if (m_verticals[i].Offset() - band_start > DrawingSettings.AverageTextHeight * DrawingSettings.ColumnTolerance)
                 {
                     m_total_columns++;
                     Array.Resize(ref m_columns, m_total_columns + 1);
@@ -242,7 +242,7 @@ namespace App.Settings
                     int end_index = i - 1;
                     m_columns[m_total_columns] = new ColumnBand(m_verticals, start_index, end_index);
                     start_index = i;
-                    max_size = m_verticals[i].Offset();
+                    band_start = m_verticals[i].Offset();
                 }
             }
 
@@ -261,11 +261,11 @@ namespace App.Settings
 
             // Rows are sorted by descending Y, so the distance is computed as the first edge's
             // level minus the current one.
-            double max_size = m_horizontals[0].Level();
+            double band_start = m_horizontals[0].Level();
             int start_index = 0;
             for (int i = 0; i <= m_total_horizontal; i++)
             {
-                if (max_size - m_horizontals[i].Level() > DrawingSettings.AverageTextHeight * DrawingSettings.RowTolerance)
+                if (band_start - m_horizontals[i].Level() > DrawingSettings.AverageTextHeight * DrawingSettings.RowTolerance)
                 {
                     m_total_rows++;
                     Array.Resize(ref m_rows, m_total_rows + 1);
@@ -273,7 +273,7 @@ namespace App.Settings
                     int end_index = i - 1;
                     m_rows[m_total_rows] = new RowBand(m_horizontals, start_index, end_index);
                     start_index = i;
-                    max_size = m_horizontals[i].Level();
+                    band_start = m_horizontals[i].Level();
 
                 }
             }
@@ -283,7 +283,7 @@ namespace App.Settings
             m_rows[m_total_rows] = new RowBand(m_horizontals, start_index, m_total_horizontal);
         }
 
-        private void RemoveNonBoundaryLines()
+        private void AddOuterFrame()
         {
             // Create boundaries
             if (ResourceStrings.Check(56)) return;
@@ -319,24 +319,24 @@ namespace App.Settings
     [LicenseProvider(typeof(CipherLicenseProvider))]
     class RowBand
     {
-        int m_last_other;
-        HorizontalEdge[] m_others;
-        internal RowBand(HorizontalEdge[] others, int start, int end)
+        int m_last_edge;
+        HorizontalEdge[] m_edges;
+        internal RowBand(HorizontalEdge[] edges, int start, int end)
         {
             LicenseManager.Validate(typeof(RowBand));
             Initializer.Initialize();
             // The band copies edges start..end inclusive from the sorted array.
-            m_last_other = end - start;
-            Array.Resize(ref m_others, m_last_other + 1);
-            Array.Copy(others, start, m_others, 0, m_last_other + 1);
+            m_last_edge = end - start;
+            Array.Resize(ref m_edges, m_last_edge + 1);
+            Array.Copy(edges, start, m_edges, 0, m_last_edge + 1);
         }
         internal bool HasEdgeBetween(double a, double b)
         {
             // An edge counts as covering [a, b] when its ends reach within one average text height
             // of both limits.
-            for (int i = 0; i <= m_last_other; i++)
-                if (m_others[i].StartPoint().X - a <= DrawingSettings.AverageTextHeight)
-                    if (m_others[i].EndPoint().X - b >= -DrawingSettings.AverageTextHeight)
+            for (int i = 0; i <= m_last_edge; i++)
+                if (m_edges[i].StartPoint().X - a <= DrawingSettings.AverageTextHeight)
+                    if (m_edges[i].EndPoint().X - b >= -DrawingSettings.AverageTextHeight)
                         return true;
 
             return false;
@@ -344,31 +344,31 @@ namespace App.Settings
         internal double BaseY()
         {
             // The band's Y is taken from its first edge, which is the highest one after sorting.
-            return m_others[0].StartPoint().Y;
+            return m_edges[0].StartPoint().Y;
         }
     }
 
     [LicenseProvider(typeof(CipherLicenseProvider))]
     class ColumnBand
     {
-        int m_last_other;
-        VerticalEdge[] m_others;
-        internal ColumnBand(VerticalEdge[] others, int start, int end)
+        int m_last_edge;
+        VerticalEdge[] m_edges;
+        internal ColumnBand(VerticalEdge[] edges, int start, int end)
         {
             LicenseManager.Validate(typeof(ColumnBand));
             Initializer.Initialize();
             // The band copies edges start..end inclusive from the sorted array.
-            m_last_other = end - start;
-            Array.Resize(ref m_others, m_last_other + 1);
-            Array.Copy(others, start, m_others, 0, m_last_other + 1);
+            m_last_edge = end - start;
+            Array.Resize(ref m_edges, m_last_edge + 1);
+            Array.Copy(edges, start, m_edges, 0, m_last_edge + 1);
         }
         internal bool HasEdgeBetween(double a, double b)
         {
             // An edge counts as covering [a, b] when its ends reach within one average text height
             // of both limits.
-            for (int i = 0; i <= m_last_other; i++)
-                if (m_others[i].StartPoint().Y - a <= DrawingSettings.AverageTextHeight)
-                    if (m_others[i].EndPoint().Y - b >= -DrawingSettings.AverageTextHeight)
+            for (int i = 0; i <= m_last_edge; i++)
+                if (m_edges[i].StartPoint().Y - a <= DrawingSettings.AverageTextHeight)
+                    if (m_edges[i].EndPoint().Y - b >= -DrawingSettings.AverageTextHeight)
                         return true;
 
             return false;
@@ -376,7 +376,7 @@ namespace App.Settings
         internal double BaseX()
         {
             // The band's X is taken from its first edge, which is the leftmost one after sorting.
-            return m_others[0].StartPoint().X;
+            return m_edges[0].StartPoint().X;
         }
     }
 }
