@@ -113,7 +113,7 @@ namespace VeryTable
                 }
                 else if (obj is Polyline)
                 {
-                    Polyline pline = (Polyline)obj as Polyline;
+                    Polyline pline = obj as Polyline;
                     int max_i;
 
                     if (pline != null)

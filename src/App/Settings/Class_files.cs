@@ -33,7 +33,7 @@ namespace App.Settings
             Initializer.Initialize();
             // Extents, text, height and position are copied here, so later use does not need the
             // entity.
-            m_extents = ((Entity)db).GeometricExtents;
+            m_extents = db.GeometricExtents;
             m_text = CleanText(db.TextString);
             m_height = db.Height;
             m_position = db.Position;
@@ -43,7 +43,7 @@ namespace App.Settings
         {
             LicenseManager.Validate(typeof(TextLabel));
             Initializer.Initialize();
-            m_extents = ((Entity)db).GeometricExtents;
+            m_extents = db.GeometricExtents;
             m_text = CleanText(StripFormatting(db.Contents));
             m_height = db.TextHeight;
             m_position = db.Location;

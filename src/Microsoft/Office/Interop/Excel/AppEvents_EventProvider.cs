@@ -40,11 +40,11 @@ namespace Microsoft.Office.Interop.Excel
 		{
 			IConnectionPoint pCP = null;
 			// FindConnectionPoint takes the interface ID by ref, so the ID must sit in a local.
-			Guid tmp = new Guid(new byte[] { 19, 68, 2, 0, 0, 0, 0, 0, 192, 0, 0, 0, 0, 0, 0, 70 });
+			Guid IID_AppEvents = new Guid(new byte[] { 19, 68, 2, 0, 0, 0, 0, 0, 192, 0, 0, 0, 0, 0, 0, 70 });
 			// This interop signature returns no HRESULT, so a failed lookup surfaces as a
 			// COMException. Both fields are then left unchanged.
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out pCP);
-			m_ConnectionPoint = (IConnectionPoint)pCP;
+			m_ConnectionPointContainer.FindConnectionPoint(ref IID_AppEvents, out pCP);
+			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
 		}		
 		#endregion

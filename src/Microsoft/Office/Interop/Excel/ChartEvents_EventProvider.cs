@@ -44,8 +44,8 @@ namespace Microsoft.Office.Interop.Excel
 			m_ConnectionPointContainer.FindConnectionPoint(ref IID_DChartEvents, out
 				ConnectionPoint);
 
-			// Takes the IConnectionPoint and type casts it into a Connection Point for the event and holds the information needed for sinking and firing events.
-			m_ConnectionPoint = (IConnectionPoint)ConnectionPoint;
+			// Holds the Connection Point for the event and the information needed for sinking and firing events.
+			m_ConnectionPoint = ConnectionPoint;
 
 			// Holds the event methods
 			m_aEventSinkHelpers = new ArrayList();

@@ -29,7 +29,7 @@ namespace Microsoft.Office.Interop.Excel
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
             Guid IID_Sink = new Guid("00024410-0000-0000-C000-000000000046");
             this.m_ConnectionPointContainer.FindConnectionPoint(ref IID_Sink, out pConnectionPoint);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pConnectionPoint;
+            this.m_ConnectionPoint = pConnectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         public void add_GotFocus(OLEObjectEvents_GotFocusEventHandler handler)
